@@ -1,6 +1,5 @@
-using System.Configuration;
 using System.Data;
-using System.Data.Common;
+using System.Diagnostics;
 using XmlForm.XForm;
 using XmlForm.XQuery;
 using Xunit;
@@ -13,14 +12,7 @@ public class Where : XWhere {
 
 public class XQueryTests {
     static XQuery Open() {
-        var cs = ConfigurationManager.ConnectionStrings["Shop"];
-        var cn = DbProviderFactories.GetFactory(cs.ProviderName).CreateConnection();
-        cn.ConnectionString = cs.ConnectionString;
-        cn.Open();
-        var c = cn.CreateCommand();
-        c.CommandText = "DROP TABLE IF EXISTS A; DROP TABLE IF EXISTS B; CREATE TABLE A AS SELECT 1 Id UNION SELECT 2; CREATE TABLE B AS SELECT 3 Id";
-        c.ExecuteNonQuery();
-        cn.Close();
+        Process.Start("sqlite3", "shop.db \"DROP TABLE IF EXISTS A; DROP TABLE IF EXISTS B; CREATE TABLE A AS SELECT 1 Id UNION SELECT 2; CREATE TABLE B AS SELECT 3 Id\"").WaitForExit();
         var d = new DataSet();
         foreach (var t in new[] { "A", "B" })
             d.Tables.Add(t).Columns.Add("Id", typeof(int)).Table.Rows.Add(7);
@@ -39,28 +31,26 @@ public class XQueryTests {
         Assert.Equal("A", q.CurrentTable);
         Assert.Same(q, XForm.Sheets["Q"]);
     }
-    [Fact]
-    public void OkRequeriesItsQueryScreen() {
+    [Theory]
+    [InlineData(" A , B ", 3)]
+    [InlineData(" ", 7)]
+    public void OkRequeriesTheListedTablesOrTheCurrentOne(string TableNames, int IdOfB) {
         var q = Open();
         var w = new Where(q);
-        w.Pick(" A , B ");
+        w.Pick(TableNames);
         Assert.Equal(2, q.ds.Tables["A"].Rows.Count);
-        Assert.Equal(3, q.ds.Tables["B"].Rows[0]["Id"]);
-        Gone(w);
-        q = Open();
-        new Where(q).Pick(" ");
-        Assert.Equal(2, q.ds.Tables["A"].Rows.Count);
-        Assert.Equal(7, q.ds.Tables["B"].Rows[0]["Id"]);
-        var p = new XForm(null, "X", "Shop", null);
-        w = new Where(p);
-        w.Pick("A");
-        Assert.Empty(p.ds.Tables);
+        Assert.Equal(IdOfB, q.ds.Tables["B"].Rows[0]["Id"]);
         Gone(w);
     }
     [Fact]
-    public void CancelOnlyCloses() {
+    public void OkOnAnotherParentAndCancelRequeryNothing() {
+        var p = new XForm(null, "X", "Shop", null);
+        var w = new Where(p);
+        w.Pick("A");
+        Assert.Empty(p.ds.Tables);
+        Gone(w);
         var q = Open();
-        var w = new Where(q);
+        w = new Where(q);
         w.Drop();
         Assert.Single(q.ds.Tables["A"].Rows);
         Gone(w);
