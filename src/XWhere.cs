@@ -18,13 +18,12 @@ namespace XmlForm.XQuery {
             // When the parent is not an XQuery, nothing is reloaded, but the dialog is still
             // unregistered and closed.
             if (ParentSheet is XQuery) {
-                XQuery xsh = (XQuery)ParentSheet;
                 // Null, empty or whitespace-only input reloads only the parent's current table.
                 if ((TableNames == null) || TableNames.Trim()=="")
-                    xsh.Requery(xsh.CurrentTable);
+                    ParentSheet.Requery(ParentSheet.CurrentTable);
                 else {
                     foreach (string s in TableNames.Split(','))
-                        xsh.Requery(s.Trim());
+                        ParentSheet.Requery(s.Trim());
                 }
             }
             // Unregisters before closing; a null SheetName skips removal.
